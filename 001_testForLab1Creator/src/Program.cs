@@ -8,13 +8,13 @@ namespace testForLab1Creator
         static void Main(string[] args)
         {
             // testspath
-            string testsPath = (args.Length > 1) ? args[1] : ("MuxTest.txt");
+            string testsPath = (args.Length > 1) ? args[1] : "MuxTest.txt";
             // The path comes from the second argument; args[0] is not used.
             StreamWriter f = new StreamWriter(testsPath);
 
             int addrLength = 3;
             int mpxCount = (int)Math.Pow(2.0, addrLength);
-            int vectCount = (int)Math.Pow(2, addrLength);
+            int addrCount = (int)Math.Pow(2, addrLength);
             // 2^8 = 256 input vectors per address, 2048 cases in all.
             int xCount = (int)Math.Pow(2, mpxCount);
 
@@ -22,7 +22,7 @@ namespace testForLab1Creator
             string addrString;
             string x;
             // По всем селекторам
-            for (int addr = 0; addr < vectCount; addr++)
+            for (int addr = 0; addr < addrCount; addr++)
             {
                 addrString = Convert.ToString(addr, 2).PadLeft(addrLength, '0');
                 // По всем векторам
@@ -38,7 +38,7 @@ namespace testForLab1Creator
                     f.Write(y);
                     // Skips the line break after the very last output bit, so the file has no
                     // trailing empty line.
-                    if (addr != vectCount - 1 || Xnum != xCount - 1)
+                    if (addr != addrCount - 1 || Xnum != xCount - 1)
                         f.WriteLine();
                 }
             }
