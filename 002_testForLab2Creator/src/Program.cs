@@ -9,12 +9,12 @@ namespace testForLab2Creator
         {
             // The file name is taken from args[1], not args[0], so it needs at least two
             // arguments; otherwise the default name is used.
-            string inputFile = (args.Length > 1) ? args[1] : "ShiftRegister_test.txt";
+            string testsPath = (args.Length > 1) ? args[1] : "ShiftRegister_test.txt";
 
 
             // The writer is closed only at the end of Main, so an exception while writing leaves
             // the file unflushed and open.
-            StreamWriter file = new StreamWriter(inputFile);
+            StreamWriter file = new StreamWriter(testsPath);
 
             //std
             int sizeOfPResetGridStd = 2;
@@ -222,7 +222,7 @@ namespace testForLab2Creator
 
             file.Close();
 
-            Console.WriteLine("Tests writed to  " + inputFile);
+            Console.WriteLine("Tests writed to  " + testsPath);
 
         }
         //control = 1
